@@ -210,7 +210,7 @@ public class GameTests {
 	[Fact]
 	public void ListenerStaysOneCopyWhenTheMenuOpensAgain() {
 		Start(50);
-		foreach (int time in new[] { 1, 2 }) {
+		for (int opened = 0; opened < 2; opened++) {
 			Application.LoadLevel(0);
 			Run("wait 0.02");
 		}
