@@ -71,18 +71,16 @@ namespace UnityEngine {
 			keyPressed = null;
 			click = clickNext;
 			clickNext = null;
-			foreach (MonoBehaviour script in Scripts().Where(script => !script.started)) {
+			foreach (MonoBehaviour script in Active<MonoBehaviour>().Where(script => !script.started)) {
 				script.started = true;
 				script.Call("Start");
 			}
 			Touch();
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in Active<MonoBehaviour>()) {
 				script.Call("Update");
 			}
 			foreach (Invocation invocation in invocations.Where(invocation => invocation.due <= time + 1e-6).OrderBy(invocation => invocation.due).ToList()) {
-				if (objects.Contains(invocation.script.gameObject)) {
-					invocation.script.Call(invocation.method);
-				}
+				invocation.script.Call(invocation.method);
 				if (invocation.repeatRate > 0) {
 					invocation.due += invocation.repeatRate;
 				} else {
@@ -90,7 +88,7 @@ namespace UnityEngine {
 				}
 			}
 			GUI.drawn.Clear();
-			foreach (MonoBehaviour script in Scripts()) {
+			foreach (MonoBehaviour script in Active<MonoBehaviour>()) {
 				script.Call("OnGUI");
 			}
 			if (nextScene != null) {
@@ -117,13 +115,13 @@ namespace UnityEngine {
 			scenes[name]();
 		}
 
-		static List<MonoBehaviour> Scripts() {
-			return objects.Where(obj => obj.active).SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList();
+		static List<T> Active<T>() {
+			return objects.Where(obj => obj.active).SelectMany(obj => obj.components.OfType<T>()).ToList();
 		}
 
 		/// <summary>Sends OnTriggerEnter to both objects in the frame in which two boxes begin to overlap.</summary>
 		static void Touch() {
-			List<BoxCollider> boxes = objects.Where(obj => obj.active).SelectMany(obj => obj.components.OfType<BoxCollider>()).ToList();
+			List<BoxCollider> boxes = Active<BoxCollider>();
 			for (int i = 0; i < boxes.Count; i++) {
 				for (int j = i + 1; j < boxes.Count; j++) {
 					BoxCollider a = boxes[i], b = boxes[j];
