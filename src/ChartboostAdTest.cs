@@ -7,8 +7,13 @@ public class ChartboostAdTest : MonoBehaviour {
 	/// 40) / 3 ≈ 146.7. The width is computed once, so later screen size changes do not resize the
 	/// buttons.
 	/// </summary>
-	private float _buttonWidth = (Mathf.Min(Screen.height, Screen.width) - 40)/3;
+	private float _buttonWidth;
 	private float _buttonHeight = 60;
+
+	void Awake()
+	{
+		_buttonWidth = (Mathf.Min(Screen.height, Screen.width) - 40)/3;
+	}
 
 	void OnGUI()
 	{

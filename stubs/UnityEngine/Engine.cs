@@ -14,6 +14,7 @@ namespace UnityEngine {
 		internal static string nextScene;
 		internal static KeyCode? keyDown;
 		internal static float[] click;
+		internal static bool constructing;
 		static readonly Dictionary<int, string> sceneNames = new Dictionary<int, string>();
 		static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		static readonly List<Invocation> invocations = new List<Invocation>();

@@ -40,7 +40,13 @@ namespace UnityEngine {
 
 		/// <summary>A script added here is woken at once: Awake, then OnEnable while the object is active.</summary>
 		public T AddComponent<T>() where T : Component, new() {
-			T component = new T();
+			Engine.constructing = true;
+			T component;
+			try {
+				component = new T();
+			} finally {
+				Engine.constructing = false;
+			}
 			component.gameObject = this;
 			components.Add(component);
 			MonoBehaviour script = component as MonoBehaviour;

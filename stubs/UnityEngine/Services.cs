@@ -50,10 +50,20 @@ namespace UnityEngine {
 	}
 
 	public static class Screen {
-		public static int width = 800;
-		public static int height = 480;
+		static int screenWidth = 800;
+		static int screenHeight = 480;
+		public static int width { get { return Read(screenWidth); } }
+		public static int height { get { return Read(screenHeight); } }
 		public static int sleepTimeout;
 		public static ScreenOrientation orientation;
+
+		/// <summary>As in the engine, the screen can't be read while a component is constructed.</summary>
+		static int Read(int size) {
+			if (Engine.constructing) {
+				throw new InvalidOperationException("The screen can't be read from a component's constructor or field initializers; read it in Awake or Start.");
+			}
+			return size;
+		}
 	}
 
 	public static class SleepTimeout {
