@@ -24,8 +24,8 @@ public class ChartboostAdListener : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This monobehaviour event registers with the appropriate delegate properties in ChartboostAgent
-	/// so that it is notified of events in the ChartboostAgent 
+	/// This monobehaviour event registers with the appropriate delegate properties in ChartboostAdAgent
+	/// so that it is notified of events in the ChartboostAdAgent 
 	/// </summary>
 	private void OnEnable()
 	{
