@@ -11,7 +11,7 @@ public class mobiljalan : MonoBehaviour {
 	public List<GameObject> segment=new List<GameObject>();
 	private int segment_not_use_count=4;
 	private GameObject[] segment_used=new GameObject[5];
-	private int[] randomed_question=new int[15];
+	private int[] enemy_order=new int[15];
 	private int gold_index=0;
 	private int call_segment_no=0;
 	private int last_segment_distance=0;
@@ -179,13 +179,13 @@ public class mobiljalan : MonoBehaviour {
 		int randomid;
 		int tempid;
 		for(int i=0;i<enemy.Count;i++){
-			randomed_question[i]=i;
+			enemy_order[i]=i;
 		}
 		for(int i=0;i<(enemy.Count-1);i++){
 			randomid=Random.Range (i+1, enemy.Count);
-			tempid= randomed_question[randomid];
-			randomed_question[randomid]=randomed_question[i];
-			randomed_question[i]=tempid;
+			tempid= enemy_order[randomid];
+			enemy_order[randomid]=enemy_order[i];
+			enemy_order[i]=tempid;
 		}
 		InvokeRepeating ("timer_countdown", 0.5f, 0.5f);
 		InvokeRepeating ("difficulty_up", 20f, 20f);
@@ -194,11 +194,11 @@ public class mobiljalan : MonoBehaviour {
 
 	void call_enemy(int right){
 		if(right == 1){
-			enemy[randomed_question[enemypos]].transform.position= new Vector3(Random.Range(10, 81)/10, 0, this.transform.position.z+150);
-			enemy[randomed_question[enemypos]].transform.rotation= Quaternion.Euler (this.transform.rotation.x,0, this.transform.rotation.z);
+			enemy[enemy_order[enemypos]].transform.position= new Vector3(Random.Range(10, 81)/10, 0, this.transform.position.z+150);
+			enemy[enemy_order[enemypos]].transform.rotation= Quaternion.Euler (this.transform.rotation.x,0, this.transform.rotation.z);
 		}else{
-			enemy[randomed_question[enemypos]].transform.position= new Vector3((Random.Range (0, 62)-80)/10, 0, this.transform.position.z+150);
-			enemy[randomed_question[enemypos]].transform.rotation= Quaternion.Euler (this.transform.rotation.x,180, this.transform.rotation.z);
+			enemy[enemy_order[enemypos]].transform.position= new Vector3((Random.Range (0, 62)-80)/10, 0, this.transform.position.z+150);
+			enemy[enemy_order[enemypos]].transform.rotation= Quaternion.Euler (this.transform.rotation.x,180, this.transform.rotation.z);
 		}
 		enemypos++;
 		if(enemypos >= enemy.Count){
